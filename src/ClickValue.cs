@@ -55,7 +55,6 @@ public class ClickValue : MonoBehaviour {
 				PlayerSaves.SetString("clickItemPrice", storeItemPrice.text);
 				PlayerSaves.SetString("clickItemLV", storeItemLV.text);
 				PlayerSaves.SetString("clickItemWorth", storeItemWorth.text);
-				PlayerSaves.SetString("clickValue", storeItemWorth.text);
 				PlayerSaves.SetString("score", scoreLbl.text);
 			}
 

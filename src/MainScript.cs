@@ -16,6 +16,7 @@ public class MainScript : MonoBehaviour {
 			PlayerSaves.SetString("clickValue", "1");
 			PlayerSaves.SetString("ps", "1");
 			PlayerSaves.SetString("score", "0");
+			PlayerSaves.SetInt("mystery", 0);
 
 			Invoke("Set", 15f);
 
