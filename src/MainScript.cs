@@ -93,6 +93,7 @@ public class MainScript : MonoBehaviour {
 
 	void Set() {
 		PlayerSaves.SetBool ("hasPlayed", true);
+		PlayerSaves.SetBool ("hasPlayedUpdate1", true);
 	}
 
 	void AndroidPurchaseSucceeded(string sku) {

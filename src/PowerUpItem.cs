@@ -33,6 +33,9 @@ public class PowerUpItem : MonoBehaviour {
 	}
 	
 	private void AndroidPurchaseSucceeded( string ID ) {
+		if (ID != name) {
+			return;
+		}
 		if (ID == "removeads") {
 			
 			PlayerSaves.SetBool("adfree", true);

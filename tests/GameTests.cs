@@ -127,4 +127,82 @@ public class GameTests {
 		Assert.Equal ("2", Label ("storeItemLV").text);
 		Assert.Equal ("4", Label ("storeItemWorth").text);
 	}
+
+	[Fact]
+	public void OneChestADayOpensAllThreeAndPaysThePickedOne () {
+		Engine.Run (15);
+		for (int i = 1; i <= 3; i++) {
+			PlayerSaves.SetString ("lastChest", "");
+			Restart ();
+			long score = Score ();
+			Click ("chest" + i);
+			string[] amounts = new string[3];
+			for (int j = 1; j <= 3; j++) {
+				Assert.Equal ("chestOpen", GameObject.Find ("chest" + j).GetComponent<UISprite> ().spriteName);
+				amounts[j - 1] = GameObject.FindGameObjectWithTag ("lbl" + j).GetComponent<UILabel> ().text;
+			}
+			Assert.Equal (score + long.Parse (amounts[i - 1]), Score ());
+			Array.Sort (amounts);
+			Assert.Equal (new string[] { "10", "150", "50" }, amounts);
+		}
+		long picked = Score ();
+		Click ("chest1");
+		Assert.Equal (picked, Score ());
+
+		Restart ();
+		Assert.Equal ("COME BACK TOMORROW!", Label ("t").text);
+		long restarted = Score ();
+		Click ("chest2");
+		Assert.Equal (restarted, Score ());
+	}
+
+	[Fact]
+	public void MysterySlotSellsStepsAndIsUnlockedAfterStepTwenty () {
+		Vector3 hidden = new Vector3 (40, 40, 0);
+		Vector3 clicker = GameObject.Find ("Clicker").transform.position;
+		Engine.Run (15);
+		Click ("MysterySlot");
+		Assert.Equal (clicker, GameObject.Find ("Mystery").transform.position);
+		Click ("Cancel");
+		Assert.Equal (hidden, GameObject.Find ("Mystery").transform.position);
+
+		long score = Score ();
+		Click ("Buy");
+		Assert.Equal (score, Score ());
+		Assert.Equal (new Vector3 (30, 30, 0), GameObject.Find ("Buy").transform.position);
+		Label ("score").text = "9000000";
+		Click ("Buy");
+		Assert.Equal (0, Score ());
+		Assert.Equal (2, PlayerSaves.GetInt ("mysteryStep"));
+		Engine.Run (1);
+		Assert.Equal ("18000000", Label ("cost").text);
+
+		PlayerSaves.SetInt ("mysteryStep", 20);
+		Label ("score").text = "180000000";
+		Click ("Buy");
+		Assert.Equal (0, Score ());
+		Restart ();
+		Assert.Equal ("slot", GameObject.Find ("MysterySlot").GetComponent<UISprite> ().spriteName);
+		Assert.Equal (21, PlayerSaves.GetInt ("mysteryStep"));
+		Click ("MysterySlot");
+		Assert.Equal (hidden, GameObject.Find ("Mystery").transform.position);
+		Assert.Equal (clicker, GameObject.Find ("Choose").transform.position);
+		Click ("Choose");
+		Assert.Equal (hidden, GameObject.Find ("Choose").transform.position);
+	}
+
+	[Fact]
+	public void APowerUpIsAppliedOnceAndOnlyWhenPaid () {
+		long score = Score ();
+		Click ("doublecoin");
+		Assert.Equal (score, Score ());
+		IABAndroidManager.RaisePurchaseSucceeded ("doublecoin");
+		Assert.Equal (score * 2, Score ());
+		IABAndroidManager.RaisePurchaseSucceeded ("coinblast");
+		Assert.Equal (score * 2 + 1000000, Score ());
+		IABAndroidManager.RaisePurchaseSucceeded ("doubleearning");
+		Assert.Equal ("2", Label ("ps").text);
+		IABAndroidManager.RaisePurchaseSucceeded ("removeads");
+		Assert.True (PlayerSaves.GetBool ("adfree"));
+	}
 }
