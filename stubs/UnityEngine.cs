@@ -286,11 +286,12 @@ namespace UnityEngine {
 			}
 		}
 
-		// Empties the scene, for a restart
+		// Empties the scene and signs out, for a restart
 		public static void Clear () {
 			objects.Clear ();
 			tasks.Clear ();
 			time = 0;
+			Social.localUser.authenticated = false;
 		}
 
 		internal static void StartAll () {
