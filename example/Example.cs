@@ -79,9 +79,10 @@ public class Example {
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			string[] words = line.Trim ().Split (new char[] { ' ' }, 2);
+			GameObject target = words.Length == 2 ? GameObject.Find (words[1]) : null;
 			float seconds;
-			if (words[0] == "click" && words.Length == 2 && GameObject.Find (words[1]) != null)
-				GameObject.Find (words[1]).SendMessage ("OnClick");
+			if (words[0] == "click" && target != null)
+				target.SendMessage ("OnClick");
 			else if (words[0] == "wait" && words.Length == 2 && float.TryParse (words[1], out seconds))
 				Engine.Run (seconds);
 			else if (words[0] == "show")

@@ -182,8 +182,10 @@ namespace UnityEngine {
 		static Dictionary<string, string> Load () {
 			Dictionary<string, string> prefs = new Dictionary<string, string> ();
 			if (File.Exists (path))
-				foreach (string line in File.ReadAllLines (path))
-					prefs[line.Substring (0, line.IndexOf ('\t'))] = line.Substring (line.IndexOf ('\t') + 1);
+				foreach (string line in File.ReadAllLines (path)) {
+					int tab = line.IndexOf ('\t');
+					prefs[line.Substring (0, tab)] = line.Substring (tab + 1);
+				}
 			return prefs;
 		}
 
