@@ -17,7 +17,7 @@ public class ChestPicker : MonoBehaviour {
 				
 			}
 			
-			if (PlayerSaves.GetString ("lastChest") == System.DateTime.Today.Year.ToString () + System.DateTime.Today.Month.ToString () + System.DateTime.Today.Day.ToString ()) {
+			if (PlayerSaves.GetString ("lastChest") == System.DateTime.Today.Year.ToString () + System.DateTime.Today.Month.ToString ("00") + System.DateTime.Today.Day.ToString ("00")) {
 				
 				global.canChest = false;
 				
@@ -35,7 +35,7 @@ public class ChestPicker : MonoBehaviour {
 	
 		if (global.canChest) {
 		
-			PlayerSaves.SetString ("lastChest", System.DateTime.Today.Year.ToString () + System.DateTime.Today.Month.ToString () + System.DateTime.Today.Day.ToString ());
+			PlayerSaves.SetString ("lastChest", System.DateTime.Today.Year.ToString () + System.DateTime.Today.Month.ToString ("00") + System.DateTime.Today.Day.ToString ("00"));
 			
 			global.canChest = false;
 			
@@ -228,6 +228,7 @@ public class ChestPicker : MonoBehaviour {
 				
 			}
 			
+			PlayerSaves.SetString ("score", scorelbl.text);
 		}
 
 	}

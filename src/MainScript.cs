@@ -58,7 +58,7 @@ public class MainScript : MonoBehaviour {
 					
 				} else {
 					time = 0.02f;
-					ps = ps/25;
+					ps = ps/50;
 					score += ps;
 					
 				}

@@ -10,6 +10,7 @@ public class MovePoint : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+		startPos = transform.position;
 		transform.position = new Vector3(startPos.x + Random.Range(-0.2f, 0.2f), transform.position.y, transform.position.z);
 		GetComponent<UILabel> ().text = "+" + GameObject.FindGameObjectWithTag("click").GetComponent<GlobalVariables>().clickValue;
 

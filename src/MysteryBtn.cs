@@ -22,6 +22,9 @@ public class MysteryBtn : MonoBehaviour {
 
 	void OnClick() {
 		
+		if (name != "Buy") {
+			return;
+		}
 		step = PlayerSaves.GetInt ("mysteryStep");
 
 		if (step == 20) {
@@ -65,6 +68,6 @@ public class MysteryBtn : MonoBehaviour {
 	}
 
 	void Set() {
-		GameObject.Find ("cost").GetComponent<UILabel> ().text = ((step + 1) * 1000000*9).ToString ();
+		GameObject.Find ("cost").GetComponent<UILabel> ().text = (PlayerSaves.GetInt ("mysteryStep") * 1000000*9).ToString ();
 	}
 }

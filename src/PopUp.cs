@@ -30,6 +30,7 @@ public class PopUp : MonoBehaviour {
 		
 		while (count < 100) {
 			transform.position = new Vector3(transform.position.x - 100, transform.position.y, transform.position.z);
+			count++;
 			yield return new WaitForSeconds(pptime);
 		}
 	}

@@ -106,6 +106,12 @@ public class GameTests {
 		Assert.Equal (5, Engine.objects.FindAll (go => go.name == "cash" && go.activeSelf).Count);
 		Engine.Run (1.5f);
 		Assert.Equal (x, popUp.position.x, 3);
+
+		GameObject.Find ("pp").GetComponent<PopUp> ().ShowPopUp ("20", 0.02f);
+		Engine.Run (3);
+		x = popUp.position.x;
+		Engine.Run (1);
+		Assert.Equal (x, popUp.position.x);
 	}
 
 	[Fact]
@@ -152,6 +158,7 @@ public class GameTests {
 		Restart ();
 		Assert.Equal ("COME BACK TOMORROW!", Label ("t").text);
 		long restarted = Score ();
+		Assert.Equal (picked + 1, restarted);
 		Click ("chest2");
 		Assert.Equal (restarted, Score ());
 	}
