@@ -40,11 +40,9 @@ public class PlayerSaves : MonoBehaviour {
 	
 	public static bool GetBool (string key){
 		if (PlayerPrefs.GetString (key) == "True") {
-						bool temp = true;
-						return temp;
+						return true;
 				} else {
-						bool temp = false;
-						return temp;
+						return false;
 				}
 	}
 }
