@@ -61,6 +61,6 @@ public class ClickValue : MonoBehaviour {
 	}
 	
 	long Percent(long full, long percent) {
-		return long.Parse((full/100*percent).ToString());
+		return full/100*percent;
 	}
 }
